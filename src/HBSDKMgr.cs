@@ -855,3 +855,12 @@ public class BindUserInfo
     public string wx_uavatar;//用户头像
 
 }
+
+public enum HBCDType
+{
+    FlyHB,
+    UpLeft,
+    UpRight,
+    Dragon,
+    DropHB,
+}

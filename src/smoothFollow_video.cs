@@ -111,3 +111,11 @@ public class smoothFollow_video : SingletonMonoBehavior<smoothFollow_video>
         state = cameraState.idle;
     }
 }
+
+public enum cameraState
+{
+    idle,
+    move,
+    moveOver,
+    over,
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The main screen.
+/// </summary>
+public class MainWindow : SingletonMonoBehavior<MainWindow>
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Keeps the map being played.
+/// </summary>
+public class MapMgr : Singleton<MapMgr>
+{
+    public int CurrentMapId = 0;
+}

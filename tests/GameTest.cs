@@ -35,7 +35,7 @@ public abstract class GameTest : IDisposable
         Host.Execute("native {\"action\":\"" + action + "\",\"jsonData\":" + jsonData + "}");
     }
 
-    protected static string Console(Action act)
+    protected static string Logged(Action act)
     {
         TextWriter old = System.Console.Out;
         StringWriter log = new StringWriter();

@@ -15,7 +15,7 @@ public class SdkTests : GameTest
         Assert.True(HBMgr.Instance.HBDotTip);
         Assert.Single(redDot);
 
-        string log = Console(() => Do("native {\"action\":\"nope\",\"jsonData\":{}}", "native {\"action\":\"toast\"}", "native {\"jsonData\":{}}"));
+        string log = Logged(() => Do("native {\"action\":\"nope\",\"jsonData\":{}}", "native {\"action\":\"toast\"}", "native {\"jsonData\":{}}"));
         Assert.Contains("action :nope not implemented", log);
         Assert.Contains("action toast jsonData error", log);
         Assert.Contains("action not found", log);

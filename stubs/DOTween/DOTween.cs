@@ -1,6 +1,7 @@
 // Stand-in for DOTween (DG.Tweening): the Transform shortcuts that the game's scripts use. Tweens
 // ease from the value at their start to the end value over the duration, advanced by a hidden
-// object's Update in the player loop, then call OnComplete; Kill stops one without it. Not DOTween.
+// object's Update in the player loop, then call OnComplete; Kill stops one without it. With no
+// SetEase a tween eases InOutSine. Not DOTween.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

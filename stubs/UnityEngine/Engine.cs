@@ -20,24 +20,32 @@ namespace UnityEngine
     {
         const string StorageFile = "PlayerPrefs.txt";
 
-        static Dictionary<string, int> Load()
+        static Dictionary<string, int> prefs;
+
+        // Read from the file once, on first use.
+        static Dictionary<string, int> Prefs
         {
-            Dictionary<string, int> prefs = new Dictionary<string, int>();
-            if (File.Exists(StorageFile))
-                foreach (string line in File.ReadAllLines(StorageFile))
+            get
+            {
+                if (prefs == null)
                 {
-                    int eq = line.LastIndexOf('=');
-                    prefs[line.Substring(0, eq)] = int.Parse(line.Substring(eq + 1));
+                    prefs = new Dictionary<string, int>();
+                    if (File.Exists(StorageFile))
+                        foreach (string line in File.ReadAllLines(StorageFile))
+                        {
+                            int eq = line.LastIndexOf('=');
+                            prefs[line.Substring(0, eq)] = int.Parse(line.Substring(eq + 1));
+                        }
                 }
-            return prefs;
+                return prefs;
+            }
         }
 
-        public static int GetInt(string key, int defaultValue = 0) => Load().TryGetValue(key, out int value) ? value : defaultValue;
+        public static int GetInt(string key, int defaultValue = 0) => Prefs.TryGetValue(key, out int value) ? value : defaultValue;
 
         public static void SetInt(string key, int value)
         {
-            Dictionary<string, int> prefs = Load();
-            prefs[key] = value;
+            Prefs[key] = value;
             List<string> lines = new List<string>();
             foreach (KeyValuePair<string, int> pair in prefs)
                 lines.Add(pair.Key + "=" + pair.Value);

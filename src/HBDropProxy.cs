@@ -80,6 +80,7 @@ public class HBDropProxy : MonoBehaviour
     void RotZ(float x)
     {
         float angleZ = x > 0 ? -rotZ : rotZ;
+        rotZT?.Kill();
         rotZT = transform.DOLocalRotate(new Vector3(0f, 0f, angleZ), offsetTime).SetEase(Ease.InOutSine).OnComplete(()=> {
             RotZ(angleZ);
         });
@@ -88,10 +89,9 @@ public class HBDropProxy : MonoBehaviour
 
     void EndFly()
     {
-        // rotZT is not killed here; the rotation chain keeps restarting and competes with the
-        // reset rotate below until StopAnim runs.
         moveXT?.Kill();
         moveYT?.Kill();
+        rotZT?.Kill();
 
         transform.DOLocalRotate(Vector3.zero, .25f);
         transform.DOLocalMove(Vector3.zero, .25f).OnComplete(()=> {

@@ -26,9 +26,11 @@ public class smoothFollow_video : SingletonMonoBehavior<smoothFollow_video>
     private Vector3 eu;
     private float cameraSize;
     private Vector3 cameraPos;
+    private Vector3 cameraEu;
     void Start()
     {
-        eu = targetOver.eulerAngles;
+        eu = transform.eulerAngles;
+        cameraEu = eu;
         cameraSize = GetComponent<Camera>().orthographicSize;
         cameraPos = transform.position;
     }
@@ -106,6 +108,8 @@ public class smoothFollow_video : SingletonMonoBehavior<smoothFollow_video>
         // may start.
         yield return new WaitForSeconds(8f);
         transform.position = cameraPos;
+        eu = cameraEu;
+        transform.eulerAngles = eu;
         GetComponent<Camera>().orthographicSize = cameraSize;
         yield return new WaitForSeconds(3f);
         state = cameraState.idle;

@@ -28,14 +28,16 @@ public class CameraTests : GameTest
         follow.videoOver(other);
         Assert.Equal(cameraState.move, follow.state);
         follow.videoOver(buddy);
-        PlayerLoop.Run(3f);
+        PlayerLoop.Run(0.2f);
+        Assert.InRange(cam.transform.eulerAngles.x, 1f, 25f);
+        PlayerLoop.Run(2.8f);
         Assert.Equal(cameraState.over, follow.state);
         Assert.True(Vector3.Distance(cam.transform.position, over.position) < 0.01f);
         Assert.InRange(cam.GetComponent<Camera>().orthographicSize, 16.9f, 17f);
         Assert.InRange(cam.transform.eulerAngles.x, 29.9f, 30f);
 
         PlayerLoop.Run(5.1f);
-        Assert.Equal((0f, 0f, -10f, 5f), (cam.transform.position.x, cam.transform.position.y, cam.transform.position.z, cam.GetComponent<Camera>().orthographicSize));
+        Assert.Equal((0f, 0f, -10f, 5f, 0f), (cam.transform.position.x, cam.transform.position.y, cam.transform.position.z, cam.GetComponent<Camera>().orthographicSize, cam.transform.eulerAngles.x));
         follow.videoBegin(other);
         Assert.Equal(buddy, follow.target);
         PlayerLoop.Run(3.1f);

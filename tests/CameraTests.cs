@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 14 and 15: the replay camera and MultiKeyDictionary.</summary>
+/// <summary>The replay camera and MultiKeyDictionary.</summary>
 public class CameraTests : GameTest
 {
     [Fact]

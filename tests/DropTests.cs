@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12: falling red packets, from spawn to claim.</summary>
+/// <summary>Falling red packets, from spawn to claim.</summary>
 public class DropTests : GameTest
 {
     static HBDropProxy Drop(int slot) => GameObject.Find("HBDrops/Pos" + slot + "/HBDrop(Clone)")?.GetComponent<HBDropProxy>();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9, 10, 11 and 13: HBMgr's reward window, click reward, tutorial flags and the lucky button.</summary>
+/// <summary>HBMgr's reward window, click reward, tutorial flags and the lucky button.</summary>
 public class HBMgrTests : GameTest
 {
     static HBConfig Window => Object.FindObjectOfType<HBRewardWindow>()?.config;

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>Jobs 1 to 8: the bridge to the Android SDK, HBSDKMgr and XSSdkCallback.</summary>
+/// <summary>The bridge to the Android SDK, HBSDKMgr and XSSdkCallback.</summary>
 public class SdkTests : GameTest
 {
     [Fact]

@@ -162,14 +162,13 @@ public class HBMgr:SingletonMonoBehavior<HBMgr>
             if (isAc)
             {
                 // The map id is offset by one before it is passed to GetClickReward.
-                int d = Singleton<HBSDKMgr>.Instance.GetClickReward(Singleton<MapMgr>.Instance.CurrentMapId + 1);
-                if(d > 0)
+                int reward = Singleton<HBSDKMgr>.Instance.GetClickReward(Singleton<MapMgr>.Instance.CurrentMapId + 1);
+                if(reward > 0)
                 {
-                    Vector3 v = clickPos;
                     GameObject item = Singleton<ObjectPool>.Instance.Get("HB", "FxHB", false);
                     item.transform.SetParent(UIRootTwoD.Instance.modalCanvas.transform);
-                    item.GetComponent<FXHBProxy>().Show(v, d);
-                    Singleton<HBSDKMgr>.Instance.ChangeCurHBCount(d);
+                    item.GetComponent<FXHBProxy>().Show(clickPos, reward);
+                    Singleton<HBSDKMgr>.Instance.ChangeCurHBCount(reward);
                 }
             }
         }        

@@ -536,8 +536,8 @@ public class HBSDKMgr : Singleton<HBSDKMgr>
         json = json.Replace("]", "");
         if (!string.IsNullOrEmpty(json))
         {
-            string[] Array = json.Split(',');
-            foreach (string s in Array)
+            string[] announcements = json.Split(',');
+            foreach (string s in announcements)
             {
                 AnnouncementList.Add(s.Replace("'", ""));
             }

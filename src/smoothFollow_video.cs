@@ -73,14 +73,14 @@ public class smoothFollow_video : SingletonMonoBehavior<smoothFollow_video>
         }
     }
     Transform buddyT;
-    public void videoBegin(Transform b)
+    public void videoBegin(Transform buddy)
     {
         // A new video is accepted only while idle; calls during follow or return are ignored.
         switch (state)
         {
             case cameraState.idle:
-                buddyT = b;
-                target = b;
+                buddyT = buddy;
+                target = buddy;
                 state = cameraState.move;
                 break;
         }

@@ -89,9 +89,7 @@ public class HBDropProxy : MonoBehaviour
 
     void EndFly()
     {
-        moveXT?.Kill();
-        moveYT?.Kill();
-        rotZT?.Kill();
+        StopAnim();
 
         transform.DOLocalRotate(Vector3.zero, .25f);
         transform.DOLocalMove(Vector3.zero, .25f).OnComplete(()=> {
